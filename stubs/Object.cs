@@ -105,6 +105,11 @@ namespace UnityEngine
 			return components.OfType<T>().FirstOrDefault();
 		}
 
+		public T[] GetComponents<T>() where T : Component
+		{
+			return components.OfType<T>().ToArray();
+		}
+
 		public static GameObject Find(string name)
 		{
 			return Frame.objects.FirstOrDefault(go => go.activeSelf && go.name == name);
@@ -189,12 +194,15 @@ namespace UnityEngine
 		public static List<GameObject> objects = new List<GameObject>();
 		public static Action<string> sceneBuilder;
 
-		public static void Run()
+		// physics: the host's collisions and triggers, delivered after Start and before Update.
+		public static void Run(Action physics = null)
 		{
 			GUI.drawn.Clear();
 			GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1, 1, 1));
 			foreach (string message in new[] { "Awake", "Start", "Update", "LateUpdate", "OnGUI" })
 			{
+				if (message == "Update" && physics != null)
+					Call("physics", physics);
 				foreach (GameObject go in objects.ToArray())
 				{
 					foreach (MonoBehaviour script in go.components.OfType<MonoBehaviour>().ToArray())
@@ -215,7 +223,9 @@ namespace UnityEngine
 						}
 						else if (!script.started)
 							continue;
-						Call(script, message);
+						MethodInfo method = script.GetType().GetMethod(message, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null);
+						if (method != null)
+							Call(script.GetType().Name + "." + message, () => Run(method.Invoke(script, null) as IEnumerator));
 					}
 				}
 			}
@@ -235,21 +245,24 @@ namespace UnityEngine
 			}
 		}
 
-		// As in the engine, an exception in a script is printed and the frame goes on.
-		static void Call(MonoBehaviour script, string message)
+		static void Run(IEnumerator routine)
 		{
-			MethodInfo method = script.GetType().GetMethod(message, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null);
+			while (routine != null && routine.MoveNext())
+			{
+			}
+		}
+
+		// As in the engine, an exception in a script is printed and the frame goes on.
+		static void Call(string what, Action action)
+		{
 			try
 			{
-				IEnumerator routine = method?.Invoke(script, null) as IEnumerator;
-				while (routine != null && routine.MoveNext())
-				{
-				}
+				action();
 			}
 			catch (Exception e)
 			{
 				Exception error = e.InnerException ?? e;
-				Console.WriteLine(error.GetType().Name + ": " + error.Message + " (" + script.GetType().Name + "." + message + ")");
+				Console.WriteLine(error.GetType().Name + ": " + error.Message + " (" + what + ")");
 			}
 		}
 	}
