@@ -81,7 +81,6 @@ namespace UnityEngine
 
 	public class AsyncOperation
 	{
-		public bool isDone = true;
 	}
 
 	public static class Application

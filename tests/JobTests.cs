@@ -143,7 +143,7 @@ public class JobTests : GameTest
 		Transform car = Find("PlayerCar").transform;
 		Transform view = Find("Main Camera").transform;
 		Near(car.position - car.forward * 16 + Vector3.up * 6, view.position);
-		Near((car.position - view.position) / Vector3.Distance(car.position, view.position), view.forward);
+		Near((car.position - view.position) * (1 / Vector3.Distance(car.position, view.position)), view.forward);
 		Do("click 60 250", "frames 300");
 		Near(car.position - car.forward * 30 + Vector3.up * 8, view.position);
 		Do("click 60 250");
