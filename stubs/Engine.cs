@@ -58,13 +58,17 @@ namespace UnityEngine
 		public static void DeleteAll()
 		{
 			saved.Clear();
-			Set(null, null);
+			Save();
 		}
 
 		static void Set(string key, string value)
 		{
-			if (key != null)
-				saved[key] = value;
+			saved[key] = value;
+			Save();
+		}
+
+		static void Save()
+		{
 			File.WriteAllLines(path, saved.Select(pair => pair.Key + "=" + pair.Value));
 		}
 	}
