@@ -49,6 +49,7 @@ public class GarageController_Script : MonoBehaviour
 		startUpSoundController = GameObject.FindObjectOfType(typeof(StartUpSoundController_Script)) as StartUpSoundController_Script;
 			
 		isNotDisableFunction = false;
+		GarageTarget2Controller_Script1.setTriggerOFF = false;
 	}
 	
 	void Update ()

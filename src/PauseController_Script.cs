@@ -118,8 +118,8 @@ public class PauseController_Script : MonoBehaviour
 				
 				Application.LoadLevel("loadingScene");
 				
-				// paused is not cleared here. The reloaded scene's Start sets it back to false.
 				restarted = false;
+				paused = false;
 				
 				SoundController_Script.EVolume = StartUpSoundController_Script.buttonSound.volume;
 				SoundController_Script.LVolume = 0;

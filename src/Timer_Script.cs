@@ -137,15 +137,26 @@ public class Timer_Script : MonoBehaviour
 		timePositionArray[4] = enemy4_Timer;
 		timePositionArray[5] = enemy5_Timer;
 		
-		// Times are Hashtable keys, so two equal times, or a second call without Clear, make Add
-		// throw. After sorting, names are looked up by time.
+		// Times are Hashtable keys, so a second call without Clear makes Add throw. After sorting,
+		// names are looked up by time.
 		tempHash.Add(timePositionArray[0],"YOU");	
-		tempHash.Add(timePositionArray[1],"RUA");	
-		tempHash.Add(timePositionArray[2],"RM ROCK'S");	
-		tempHash.Add(timePositionArray[3],"OMMI");	
-		tempHash.Add(timePositionArray[4],"MA");	
-		tempHash.Add(timePositionArray[5],"MAZ");	
+		tempHash.Add(distinctTime(1),"RUA");	
+		tempHash.Add(distinctTime(2),"RM ROCK'S");	
+		tempHash.Add(distinctTime(3),"OMMI");	
+		tempHash.Add(distinctTime(4),"MA");	
+		tempHash.Add(distinctTime(5),"MAZ");	
 		timePositionArray.sort();
+	}
+	
+	// A time equal to one already added is moved to the next float up, so each car keeps its own
+	// key and, on a tie, the car added first ranks first.
+	static float distinctTime(int index)
+	{
+		float time = (float)timePositionArray[index];
+		while(tempHash.ContainsKey(time))
+			time = MathF.BitIncrement(time);
+		timePositionArray[index] = time;
+		return time;
 	}
 	
 	public static string setTimeFormatforDisplay(float timeInSeconds)

@@ -61,17 +61,20 @@ public class JobTests : GameTest
 	[Fact]
 	public void GarageSwapsCarsOnlyAtTheTargetsAndRaceOpensLevelSelect()
 	{
-		PlayerPrefs.SetInt("SelectedPlayerCar", 3);
+		PlayerPrefs.SetInt("SelectedPlayerCar", 5);
 		StartGame("load carGarageScene", "click 950 390");
-		Assert.True(Find("GarageCar3").activeSelf);
-		Assert.False(Find("GarageCar4").activeSelf);
+		Assert.True(Find("GarageCar5").activeSelf);
+		Assert.False(Find("GarageCar6").activeSelf);
 		Do("collide GarageTarget1", "click 950 390", "collide GarageTarget2");
-		Assert.True(Find("GarageCar4").activeSelf);
-		Assert.False(Find("GarageCar3").activeSelf);
-		Near(new Vector3(-29.47121f, -11.43495f, -79.96838f), Find("GarageCar3").transform.position);
-		Assert.Equal(4, PlayerPrefs.GetInt("SelectedPlayerCar"));
+		Assert.True(Find("GarageCar6").activeSelf);
+		Assert.False(Find("GarageCar5").activeSelf);
+		Near(new Vector3(-29.47121f, -11.43495f, -79.96838f), Find("GarageCar5").transform.position);
+		Assert.Equal(6, PlayerPrefs.GetInt("SelectedPlayerCar"));
 		Do("click 940 700");
 		Assert.NotNull(Find("LevelController"));
+		Do("click 170 660", "frames 1");
+		Assert.True(Find("GarageCar6").activeSelf);
+		Assert.DoesNotContain("Exception", Printed);
 	}
 
 	[Fact]
@@ -166,7 +169,9 @@ public class JobTests : GameTest
 		Do("click 530 290", "frames 1");
 		Assert.True(Timer_Script.timer > timer);
 		Assert.Null(Find("LeadBoltAd"));
-		Do("click 960 310", "click 530 410", "frames 1");
+		Do("click 960 310", "click 530 410");
+		Assert.False(PauseController_Script.paused);
+		Do("frames 1");
 		Assert.Contains("Loaded level gamePlayScene 2", Printed);
 	}
 

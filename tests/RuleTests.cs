@@ -20,12 +20,17 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
-	public void TimerShowsHundredthsAndEqualTimesCannotBeRanked()
+	public void TimerShowsHundredthsAndRanksEqualTimesInListOrder()
 	{
 		Assert.Equal("01:15:45", Timer_Script.setTimeFormatforDisplay(75.456f));
 		Timer_Script.tempHash.Clear();
 		Timer_Script.player_Timer = Timer_Script.enemy1_Timer = 100;
-		Assert.Throws<ArgumentException>(() => Timer_Script.setPositionsAccordingToTime());
+		Timer_Script.enemy2_Timer = Timer_Script.enemy3_Timer = Timer_Script.enemy4_Timer = Timer_Script.enemy5_Timer = 90;
+		Timer_Script.setPositionsAccordingToTime();
+		Assert.Equal("MAZ", Timer_Script.tempHash[Timer_Script.timePositionArray[3]]);
+		Assert.Equal("YOU", Timer_Script.tempHash[Timer_Script.timePositionArray[4]]);
+		Assert.Equal("RUA", Timer_Script.tempHash[Timer_Script.timePositionArray[5]]);
+		Assert.Equal("01:40:00", Timer_Script.setTimeFormatforDisplay((float)Timer_Script.timePositionArray[5]));
 	}
 
 	[Fact]
