@@ -26,7 +26,6 @@ public abstract class GameTest
 		Screen.width = 1024;
 		Screen.height = 768;
 		// Script statics outlive scenes, as in the engine.
-		GarageTarget2Controller_Script1.setTriggerOFF = false;
 		GarageCar_Script.freezeCar = false;
 		MainMenuController_Script.isFromGamePlay = false;
 		PlayerCar_Script.disableControls = false;
