@@ -58,7 +58,7 @@ public static class Scenes
 		target1.AddComponent<GarageTarget1Controller_Script>();
 		GameObject target2 = new GameObject("GarageTarget2");
 		target2.AddComponent<Collider>();
-		target2.AddComponent<GarageTarget2Controller_Script1>();
+		target2.AddComponent<GarageTarget2Controller_Script>();
 		garage.targetArray = new[] { target1, target2 };
 	}
 

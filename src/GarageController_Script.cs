@@ -49,14 +49,14 @@ public class GarageController_Script : MonoBehaviour
 		startUpSoundController = GameObject.FindObjectOfType(typeof(StartUpSoundController_Script)) as StartUpSoundController_Script;
 			
 		isNotDisableFunction = false;
-		GarageTarget2Controller_Script1.setTriggerOFF = false;
+		GarageTarget2Controller_Script.setTriggerOFF = false;
 	}
 	
 	void Update ()
 	{
 		// Runs on every frame once the second target is hit, so it keeps parking and hiding the
 		// old car and re-saving the choice until the next button press clears the flag.
-		if(GarageTarget2Controller_Script1.setTriggerOFF == true)
+		if(GarageTarget2Controller_Script.setTriggerOFF == true)
 		{
 			targetArray[0].collider.isTrigger = false;
 			
@@ -129,7 +129,7 @@ public class GarageController_Script : MonoBehaviour
 						// 1).
 						case 1:
 							GarageCar_Script.freezeCar = false;
-							GarageTarget2Controller_Script1.setTriggerOFF = false;
+							GarageTarget2Controller_Script.setTriggerOFF = false;
 							targetArray[0].collider.isTrigger = true;
 							grageCarsArray[carsButtonCounter].SetActive(true);
 							isNext = true;
@@ -139,7 +139,7 @@ public class GarageController_Script : MonoBehaviour
 						
 						case 2:
 							GarageCar_Script.freezeCar = false;
-							GarageTarget2Controller_Script1.setTriggerOFF = false;
+							GarageTarget2Controller_Script.setTriggerOFF = false;
 							targetArray[0].collider.isTrigger = true;
 							grageCarsArray[carsButtonCounter].SetActive(true);
 							isNext = true;
@@ -149,7 +149,7 @@ public class GarageController_Script : MonoBehaviour
 						
 						case 3:
 							GarageCar_Script.freezeCar = false;
-							GarageTarget2Controller_Script1.setTriggerOFF = false;
+							GarageTarget2Controller_Script.setTriggerOFF = false;
 							targetArray[0].collider.isTrigger = true;
 							grageCarsArray[carsButtonCounter].SetActive(true);
 							isNext = true;
@@ -159,7 +159,7 @@ public class GarageController_Script : MonoBehaviour
 						
 						case 4:
 							GarageCar_Script.freezeCar = false;
-							GarageTarget2Controller_Script1.setTriggerOFF = false;
+							GarageTarget2Controller_Script.setTriggerOFF = false;
 							targetArray[0].collider.isTrigger = true;
 							grageCarsArray[carsButtonCounter].SetActive(true);
 							isNext = true;
@@ -169,7 +169,7 @@ public class GarageController_Script : MonoBehaviour
 						
 						case 5:
 							GarageCar_Script.freezeCar = false;
-							GarageTarget2Controller_Script1.setTriggerOFF = false;
+							GarageTarget2Controller_Script.setTriggerOFF = false;
 							targetArray[0].collider.isTrigger = true;
 							grageCarsArray[carsButtonCounter].SetActive(true);
 							isNext = true;
@@ -180,7 +180,7 @@ public class GarageController_Script : MonoBehaviour
 						// Never reached, because the outer check keeps the counter below 6.
 						case 6:
 							GarageCar_Script.freezeCar = false;
-							GarageTarget2Controller_Script1.setTriggerOFF = false;
+							GarageTarget2Controller_Script.setTriggerOFF = false;
 							targetArray[0].collider.isTrigger = true;
 							grageCarsArray[carsButtonCounter].SetActive(true);
 							isNext = true;
@@ -208,7 +208,7 @@ public class GarageController_Script : MonoBehaviour
 					{
 						case 2:
 							GarageCar_Script.freezeCar = false;
-							GarageTarget2Controller_Script1.setTriggerOFF = false;
+							GarageTarget2Controller_Script.setTriggerOFF = false;
 							targetArray[0].collider.isTrigger = true;
 							grageCarsArray[carsButtonCounter - 2].SetActive(true);
 							isNext = false;
@@ -218,7 +218,7 @@ public class GarageController_Script : MonoBehaviour
 						
 						case 3:
 							GarageCar_Script.freezeCar = false;
-							GarageTarget2Controller_Script1.setTriggerOFF = false;
+							GarageTarget2Controller_Script.setTriggerOFF = false;
 							targetArray[0].collider.isTrigger = true;
 							grageCarsArray[carsButtonCounter - 2].SetActive(true);
 							isNext = false;
@@ -228,7 +228,7 @@ public class GarageController_Script : MonoBehaviour
 						
 						case 4:
 							GarageCar_Script.freezeCar = false;
-							GarageTarget2Controller_Script1.setTriggerOFF = false;
+							GarageTarget2Controller_Script.setTriggerOFF = false;
 							targetArray[0].collider.isTrigger = true;
 							grageCarsArray[carsButtonCounter - 2].SetActive(true);
 							isNext = false;
@@ -238,7 +238,7 @@ public class GarageController_Script : MonoBehaviour
 						
 						case 5:
 							GarageCar_Script.freezeCar = false;
-							GarageTarget2Controller_Script1.setTriggerOFF = false;
+							GarageTarget2Controller_Script.setTriggerOFF = false;
 							targetArray[0].collider.isTrigger = true;
 							grageCarsArray[carsButtonCounter - 2].SetActive(true);
 							isNext = false;
@@ -248,7 +248,7 @@ public class GarageController_Script : MonoBehaviour
 						
 						case 6:
 							GarageCar_Script.freezeCar = false;
-							GarageTarget2Controller_Script1.setTriggerOFF = false;
+							GarageTarget2Controller_Script.setTriggerOFF = false;
 							targetArray[0].collider.isTrigger = true;
 							grageCarsArray[carsButtonCounter - 2].SetActive(true);
 							isNext = false;

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Its flag tells GarageController that a car has reached this second target.
 /// </summary>
 [System.Serializable]
-public class GarageTarget2Controller_Script1 : MonoBehaviour
+public class GarageTarget2Controller_Script : MonoBehaviour
 {
 	//For GarageHopper
 	public static bool setTriggerOFF; //Fo managing goo triggerCaller
