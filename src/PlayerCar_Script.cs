@@ -17,7 +17,7 @@ public class PlayerCar_Script : MonoBehaviour
 	private float EngineRPM;
 	private GameObject[] checkPointsArray;
 	[NonSerialized]
-	public static bool disableControls = new Boolean();
+	public static bool disableControls;
 	[NonSerialized]
 	public static int packageBarWidth = 500;
 	private float originalWidth = 1024f;
@@ -38,8 +38,6 @@ public class PlayerCar_Script : MonoBehaviour
 		MaxEngineRPM = 3000f;
 		MinEngineRPM = 1000f;
 		throttle = 10f;
-		originalWidth = 1024f;
-		originalHeight = 768f;
 	}
 	
 	public virtual void Start()
@@ -65,12 +63,12 @@ public class PlayerCar_Script : MonoBehaviour
 		// Engine RPM is the mean front-wheel rpm times the current ratio. For example, wheels at
 		// 200 and 300 rpm in a 4.0 gear give 1000. CurrentGear must index GearRatio, and an empty
 		// array throws here.
-		EngineRPM = (FrontLeftWheel.rpm + FrontRightWheel.rpm) / 2 * GearRatio[(int)CurrentGear];
+		EngineRPM = (FrontLeftWheel.rpm + FrontRightWheel.rpm) / 2 * GearRatio[CurrentGear];
 		ShiftGears();
 		// Torque falls as the ratio rises: 600 / 4.0 gives 150. speedFactor is set to 1, 0 or -1
 		// by the buttons, so it gates both throttle and reverse.
-		FrontLeftWheel.motorTorque = EngineTorque / (float)GearRatio[(int)CurrentGear] * (float)speedFactor;
-		FrontRightWheel.motorTorque = EngineTorque / (float)GearRatio[(int)CurrentGear] * (float)speedFactor;
+		FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * speedFactor;
+		FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * speedFactor;
 		if(Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			// Tilt and keyboard axis both run from about -1 to 1, giving up to 15 degrees of steer
@@ -99,7 +97,7 @@ public class PlayerCar_Script : MonoBehaviour
 		{
 			AppropriateGear = CurrentGear;
 			for(int i = 0; i < GearRatio.Length; i++){
-				if(FrontLeftWheel.rpm * (float)GearRatio[i] < MaxEngineRPM)
+				if(FrontLeftWheel.rpm * GearRatio[i] < MaxEngineRPM)
 				{
 					AppropriateGear = i;
 					break;
@@ -113,7 +111,7 @@ public class PlayerCar_Script : MonoBehaviour
 		{
 			AppropriateGear = CurrentGear;
 			for(int j = GearRatio.Length - 1; (j >= 0); j--){
-				if(FrontLeftWheel.rpm * (float)GearRatio[j] > MinEngineRPM){
+				if(FrontLeftWheel.rpm * GearRatio[j] > MinEngineRPM){
 					AppropriateGear = j;
 					break;
 				}
@@ -182,9 +180,8 @@ public class PlayerCar_Script : MonoBehaviour
 		    { 
 				if(Timer_Script.startRace)
 				{
-		    		float _y = checkPointsArray[carsController_Script.player_checkPoint].transform.eulerAngles.y;
 					Vector3 v3 = transform.eulerAngles;
-					v3.y = _y;
+					v3.y = checkPointsArray[carsController_Script.player_checkPoint].transform.eulerAngles.y;
 					transform.eulerAngles = v3;
 				}
 

@@ -11,10 +11,6 @@ public class StartUpSoundController_Script : MonoBehaviour
 	public AudioSource bgMusic;
 	[NonSerialized]
 	public static AudioSource buttonSound;
-	public StartUpSoundController_Script()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		bgMusic = (AudioSource)this.gameObject.AddComponent(typeof(AudioSource));

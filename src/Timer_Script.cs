@@ -41,12 +41,6 @@ public class Timer_Script : MonoBehaviour
 	public GUIStyle timerStyle;
 	[NonSerialized]
 	public static bool startRace;
-	public Timer_Script()
-	{
-		originalWidth = 1024f;
-		originalHeight = 768f;
-	}
-	
 	public virtual void Start()
 	{
 		// These statics persist across scene loads, so they are reset here. player_Timer and the
@@ -57,7 +51,6 @@ public class Timer_Script : MonoBehaviour
 		countDown = 4f;
 		Time.timeScale = 1;
 		startRace = false;
-		tempHash.Clear();
 	}
 	
 	public virtual void Update()

@@ -8,10 +8,7 @@ public class WayPoint : MonoBehaviour
 	[NonSerialized]
 	public static WayPoint start;
 	public WayPoint next;
-	public bool isStart = new Boolean();
-	public WayPoint()
-	{
-	}
+	public bool isStart;
 	
 	public virtual Vector3 CalculateTargetPosition(Vector3 position)
 	{

@@ -8,10 +8,7 @@ public class WayPoint2 : MonoBehaviour
 	[NonSerialized]
 	public static WayPoint2 start;
 	public WayPoint2 next;
-	public bool isStart = new Boolean();
-	public WayPoint2()
-	{
-	}
+	public bool isStart;
 	
 	public virtual Vector3 CalculateTargetPosition(Vector3 position)
 	{

@@ -30,7 +30,7 @@ public class carsController_Script : MonoBehaviour
 		//Checkpoints are named by their number
 		if(other.tag == "checkPoints")
 		{
-			setCheckPoint(System.Int32.Parse(other.gameObject.name.ToString()));
+			setCheckPoint(System.Int32.Parse(other.gameObject.name));
 		}
 	}
 	

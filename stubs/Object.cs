@@ -64,7 +64,6 @@ namespace UnityEngine
 			Frame.objects.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get; private set; } = true;
 		public Transform transform { get; private set; }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
