@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class PlayerCar_Script : MonoBehaviour
@@ -16,9 +15,7 @@ public class PlayerCar_Script : MonoBehaviour
 	public float throttle;
 	private float EngineRPM;
 	private GameObject[] checkPointsArray;
-	[NonSerialized]
 	public static bool disableControls;
-	[NonSerialized]
 	public static int packageBarWidth = 500;
 	private float originalWidth = 1024f;
 	private float originalHeight = 768f;

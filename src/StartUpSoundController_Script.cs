@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class StartUpSoundController_Script : MonoBehaviour
@@ -9,7 +8,6 @@ public class StartUpSoundController_Script : MonoBehaviour
 	public AudioClip bgMusic_GamePlayClip;
 	public AudioClip buttonSound_Clip;
 	public AudioSource bgMusic;
-	[NonSerialized]
 	public static AudioSource buttonSound;
 	public virtual void Start()
 	{

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using UnityScript.Lang;
 
 [Serializable]
 public class Timer_Script : MonoBehaviour
@@ -10,36 +9,22 @@ public class Timer_Script : MonoBehaviour
 	private float originalHeight = 768f;
 	private Vector3 scale;
 	public GUISkin skin;
-	[NonSerialized]
 	public static Hashtable tempHash = new Hashtable();
-	[NonSerialized]
 	public static UnityScript.Lang.Array timePositionArray = new UnityScript.Lang.Array();
-	[NonSerialized]
 	public static int displayMinutes;
-	[NonSerialized]
 	public static int displaySeconds;
-	[NonSerialized]
 	public static int displayFractionSeconds;
-	[NonSerialized]
 	public static string timerText;
-	[NonSerialized]
 	public static float timer;
 	public string countDownText;
 	public float countDown;
-	[NonSerialized]
 	public static float player_Timer;
-	[NonSerialized]
 	public static float enemy1_Timer;
-	[NonSerialized]
 	public static float enemy2_Timer;
-	[NonSerialized]
 	public static float enemy3_Timer;
-	[NonSerialized]
 	public static float enemy4_Timer;
-	[NonSerialized]
 	public static float enemy5_Timer;
 	public GUIStyle timerStyle;
-	[NonSerialized]
 	public static bool startRace;
 	public virtual void Start()
 	{

@@ -1,11 +1,9 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class WayPoint : MonoBehaviour
 {
-	[NonSerialized]
 	public static WayPoint start;
 	public WayPoint next;
 	public bool isStart;

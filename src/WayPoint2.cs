@@ -1,11 +1,9 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class WayPoint2 : MonoBehaviour
 {
-	[NonSerialized]
 	public static WayPoint2 start;
 	public WayPoint2 next;
 	public bool isStart;
