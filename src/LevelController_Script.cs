@@ -86,7 +86,7 @@ public class LevelController_Script : MonoBehaviour
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		GUI.skin.label.fontSize = 30;
 		
-		GUI.Box(new Rect(0, 0, 1024, 768),string.Empty,bgLayerStyle);
+		GUI.Box(new Rect(0, 0, originalWidth, originalHeight),string.Empty,bgLayerStyle);
 		
 		// While any popup is open the level buttons are not drawn, so locked tiles cannot be
 		// clicked through the popup.
@@ -166,7 +166,7 @@ public class LevelController_Script : MonoBehaviour
 		//--------------PopUps-----------
 		if(displayPopUp1 == true)
 		{
-			GUI.DrawTexture(new Rect(0,180,1024,384), popUpBGTexture);
+			GUI.DrawTexture(new Rect(0,180,originalWidth,384), popUpBGTexture);
 			GUI.Label(new Rect(350,340,300,500),"To Unlock:\nCross Finish Line atleast 3rd in Level 1", labelStyle);
 			
 			if(GUI.Button( new Rect(795,265,68,68),string.Empty, crossButtonStyle))
@@ -177,7 +177,7 @@ public class LevelController_Script : MonoBehaviour
 		
 		if(displayPopUp2 == true)
 		{
-			GUI.DrawTexture(new Rect(0,180,1024,384), popUpBGTexture);
+			GUI.DrawTexture(new Rect(0,180,originalWidth,384), popUpBGTexture);
 			GUI.Label(new Rect(350,340,300,500),"To Unlock:\nCross Finish Line atleast 2nd in Level 2", labelStyle);
 			
 			if(GUI.Button( new Rect(795,265,68,68),string.Empty, crossButtonStyle))
@@ -188,7 +188,7 @@ public class LevelController_Script : MonoBehaviour
 		
 		if(displayPopUp3 == true)
 		{
-			GUI.DrawTexture(new Rect(0,180,1024,384), popUpBGTexture);
+			GUI.DrawTexture(new Rect(0,180,originalWidth,384), popUpBGTexture);
 			GUI.Label(new Rect(350,340,300,500),"To Unlock:\nCross Finish Line 1st in Level 3", labelStyle);
 			
 			if(GUI.Button( new Rect(795,265,68,68),string.Empty, crossButtonStyle))

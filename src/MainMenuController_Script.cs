@@ -55,7 +55,7 @@ public class MainMenuController_Script : MonoBehaviour
 		GUI.skin.label.fontSize = 30;
 		
 		//---------BG----------
-		GUI.Box(new Rect(0, 0, 1024, 768),string.Empty,bgLayerStyle);
+		GUI.Box(new Rect(0, 0, originalWidth, originalHeight),string.Empty,bgLayerStyle);
 		
 		//---------Play Button---------
 		if(GUI.Button( new Rect(200,250,163,96),string.Empty,playButtonSyle))

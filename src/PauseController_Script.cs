@@ -72,7 +72,7 @@ public class PauseController_Script : MonoBehaviour
 			Time.timeScale = 0; //To freeze game
 			
 			//---------BG----------
-			GUI.Box(new Rect(0, 0, 1024, 768),string.Empty,bgLayerStyle);
+			GUI.Box(new Rect(0, 0, originalWidth, originalHeight),string.Empty,bgLayerStyle);
 			
 			//------Pause Text-----
 			GUI.DrawTexture(new Rect(400,90,272,30), pauseTexture);

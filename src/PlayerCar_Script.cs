@@ -143,8 +143,8 @@ public class PlayerCar_Script : MonoBehaviour
 		GUI.skin.button.fontSize = 30;
 		GUI.skin.label.fontSize = 40;
 		
-		GUI.DrawTexture(new Rect(0,76,1024,171),bgLayertopTexture);
-		GUI.DrawTexture(new Rect(0,643,1024,125),bgLayerbottomTexture);
+		GUI.DrawTexture(new Rect(0,76,originalWidth,171),bgLayertopTexture);
+		GUI.DrawTexture(new Rect(0,643,originalWidth,125),bgLayerbottomTexture);
 		
 		if(!disableControls){
 	
