@@ -90,7 +90,7 @@ public class LevelController_Script : MonoBehaviour
 		
 		// While any popup is open the level buttons are not drawn, so locked tiles cannot be
 		// clicked through the popup.
-		if(displayPopUp1 == false & displayPopUp2 == false && displayPopUp3 == false)
+		if(displayPopUp1 == false && displayPopUp2 == false && displayPopUp3 == false)
 		{
 			//----------------------levelButtons----------------------
 			if(GUI.Button(new Rect(160,133,320,220),string.Empty,levelButtonsStyle))
