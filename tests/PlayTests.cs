@@ -2,9 +2,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job, in the order of the jobs list.
+/// One test for each thing the game does, from start-up to the race.
 /// </summary>
-public class JobTests : GameTest
+public class PlayTests : GameTest
 {
 	[Fact]
 	public void StartUpAppliesSavedVolumesAndLoadsTheMainMenu()
